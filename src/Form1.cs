@@ -361,17 +361,17 @@ namespace TelopEditor2
                     }
                 }
             }
-            newOpen = 1;
             string filePath = ((string[])e.Data.GetData(DataFormats.FileDrop, false))[0];
             if (CheckFileType(filePath))
             {
+                newOpen = 1;
                 textBox1.Text = File.ReadAllText(filePath, System.Text.Encoding.GetEncoding("utf-8"));
                 this.Text = GetFileNameString(filePath, '\\');
                 editFilePath = filePath;
+                SetTextbox(2);
+                SetButton(2);
+                defaultEdit = 0;
             }
-            SetTextbox(2);
-            SetButton(2);
-            defaultEdit = 0;
         }
         private void wmpdd_DragEnter(object sender, DragEventArgs e)
         {

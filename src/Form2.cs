@@ -61,7 +61,15 @@ namespace TelopEditor2
         // p2_link_Clickメソッドは、"symbl_data.txt"ファイルを開きます。
         public void p2_link_Click(object sender, EventArgs e)
         {
-            System.Diagnostics.Process.Start("symbl_data.txt");
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+            {
+                // Mono の Process.Start はデータファイルを開けないので、xdg-open に渡す
+                System.Diagnostics.Process.Start("xdg-open", "symbl_data.txt");
+            }
+            else
+            {
+                System.Diagnostics.Process.Start("symbl_data.txt");
+            }
         }
 
         // p3_1_CheckedChangedメソッド

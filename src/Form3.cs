@@ -49,14 +49,14 @@ namespace TelopEditor2
             // 
             this.about2.Location = new System.Drawing.Point(12, 80);
             this.about2.Name = "about2";
-            this.about2.Size = new System.Drawing.Size(376, 100);
+            this.about2.Size = new System.Drawing.Size(376, 80);
             this.about2.TabIndex = 1;
             // 
             // Form3
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(7F, 15F);
             this.AutoScaleMode = AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(400, 192);
+            this.ClientSize = new System.Drawing.Size(400, 172);
             this.Controls.Add(this.about1);
             this.Controls.Add(this.about2);
             this.Font = new System.Drawing.Font("Meiryo UI", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(128)));

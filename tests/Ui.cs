@@ -18,12 +18,14 @@ namespace TelopEditor2.Tests
         static Queue<Action<Form>> replies = new Queue<Action<Form>>();
         static List<string> seen = new List<string>();
         static Exception failure;
+        static string folder;
 
         // 本体を STA スレッドで動かし、最後に残ったウィンドウを閉じる。
         // 答えの用意されていないダイアログは閉じて、テストを失敗させる
         public static void Run(Action body)
         {
             Exception error = null;
+            folder = Path.Combine(Path.GetTempPath(), "TelopEditor2-" + Guid.NewGuid().ToString("N"));
             Thread thread = new Thread(() =>
             {
                 Dictionary<Form, DateTime> done = new Dictionary<Form, DateTime>();
@@ -82,6 +84,8 @@ namespace TelopEditor2.Tests
                 {
                     form.Dispose();
                 }
+                Environment.CurrentDirectory = Path.GetTempPath();
+                Directory.Delete(folder, true);
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
@@ -92,10 +96,10 @@ namespace TelopEditor2.Tests
             }
         }
 
-        // 新しい作業フォルダにデータファイルを写し、setting.txt があればそれも置く
+        // 新しい作業フォルダにデータファイルを写し、setting.txt があればそれも置く（テストの終わりに消す）
         public static string Folder(string setting)
         {
-            string dir = Path.Combine(Path.GetTempPath(), "TelopEditor2-" + Guid.NewGuid().ToString("N"));
+            string dir = Path.Combine(folder, Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             foreach (string name in new[] { "ex1.mtx", "ex2.mtx", "ex3.mtx", "ex4.mtx", "symbl_data.txt", "TelopEditor2.ico" })
             {
@@ -112,9 +116,14 @@ namespace TelopEditor2.Tests
         // Program と同じように Form1 を作って表示する
         public static Form1 Start(string setting = "False\n1")
         {
-            Folder(setting);
+            string dir = Folder(setting);
             Form1 form = new Form1();
             form.Show();
+            // ファイルダイアログは、前に開いたフォルダではなく作業フォルダから始める
+            foreach (string name in new[] { "openFileDlg", "saveFileDlg", "openMediaDlg" })
+            {
+                Field<FileDialog>(form, name).InitialDirectory = dir;
+            }
             return form;
         }
 

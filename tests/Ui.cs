@@ -85,7 +85,10 @@ namespace TelopEditor2.Tests
                     form.Dispose();
                 }
                 Environment.CurrentDirectory = Path.GetTempPath();
-                Directory.Delete(folder, true);
+                if (Directory.Exists(folder))
+                {
+                    Directory.Delete(folder, true);
+                }
             });
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();

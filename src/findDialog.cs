@@ -22,6 +22,7 @@ namespace TelopEditor2
         // findDialogメソッド
         // findDialogメソッドは、引数で渡されたTextBoxを検索・置換の対象にして、
         // 現在の雰囲気のテキストファイルから各コントロールの表示テキストを読み込みます。
+        // 見つけた文字列がエディタで見えるよう、選択をいつも表示させます。
         // 検索のときは、置換のためのコントロールを隠します。
         public findDialog(dialogMode mode, TextBox textBox)
         {

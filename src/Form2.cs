@@ -147,6 +147,8 @@ namespace TelopEditor2
             }
             catch (Exception)
             {
+                f2p3 = 1;
+                MenuText_f2();
                 MessageBox.Show(Convert.ToString(mnulist[70]), Convert.ToString(mnulist[71]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }

@@ -44,6 +44,12 @@ namespace TelopEditor2.Tests
                     Thread.Sleep(100);
                 }
                 Assert.Equal("symbl_data.txt\n", File.ReadAllText("handed.txt"));
+
+                // 設定ファイルが読めなければ知らせて、エンタメの言葉で開く
+                File.Delete("setting.txt");
+                seen = Ui.Answer(() => Ui.Find<Button>(form, "Option").PerformClick(), Ui.Reply(DialogResult.OK), options => options.Close(), Ui.Reply(DialogResult.OK));
+                Assert.Equal(Ui.Line(1, 71) + "|" + Ui.Line(1, 70), seen[0]);
+                Assert.Equal("False\n1", File.ReadAllText("setting.txt"));
             });
         }
 

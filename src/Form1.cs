@@ -99,6 +99,7 @@ namespace TelopEditor2
             catch (Exception)
             {
                 _ = MessageBox.Show(Convert.ToString(mnulist[6]), Convert.ToString(mnulist[7]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                e.Cancel = true;
             }
         }
         private void CloseFile_Click(object sender, EventArgs e)
@@ -112,6 +113,8 @@ namespace TelopEditor2
         {
             SetTextbox(1);
             SetButton(1);
+            editFilePath = "";
+            newOpen = 0;
             defaultEdit = 0;
             toolStripStatusLabel1.Text = Convert.ToString(mnulist[9]);
         }
@@ -124,7 +127,14 @@ namespace TelopEditor2
                     if (MessageBox.Show(Convert.ToString(mnulist[10]), Convert.ToString(mnulist[11]), MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         SaveFileAdd_Click(new object(), new EventArgs());
-                        textBox1.ResetText();
+                        if (defaultEdit == 1)
+                        {
+                            e.Cancel = true;
+                        }
+                        else
+                        {
+                            textBox1.ResetText();
+                        }
                     }
                 }
                 else if (newOpen == 1)
@@ -133,12 +143,26 @@ namespace TelopEditor2
                     if (dialogResult == DialogResult.Yes)
                     {
                         SaveFile_Click(new object(), new EventArgs());
-                        textBox1.ResetText();
+                        if (defaultEdit == 1)
+                        {
+                            e.Cancel = true;
+                        }
+                        else
+                        {
+                            textBox1.ResetText();
+                        }
                     }
                     else if (dialogResult == DialogResult.No)
                     {
                         SaveFileAdd_Click(new object(), new EventArgs());
-                        textBox1.ResetText();
+                        if (defaultEdit == 1)
+                        {
+                            e.Cancel = true;
+                        }
+                        else
+                        {
+                            textBox1.ResetText();
+                        }
                     }
                     else if (dialogResult == DialogResult.Cancel)
                     {
@@ -349,6 +373,10 @@ namespace TelopEditor2
                     if (MessageBox.Show(Convert.ToString(mnulist[20]), Convert.ToString(mnulist[21]), MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         SaveFileAdd_Click(new object(), new EventArgs());
+                        if (defaultEdit == 1)
+                        {
+                            return;
+                        }
                         textBox1.ResetText();
                     }
                 }
@@ -357,6 +385,10 @@ namespace TelopEditor2
                     if (MessageBox.Show(Convert.ToString(mnulist[22]), Convert.ToString(mnulist[23]), MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         SaveFile_Click(new object(), new EventArgs());
+                        if (defaultEdit == 1)
+                        {
+                            return;
+                        }
                         textBox1.ResetText();
                     }
                 }
@@ -909,8 +941,7 @@ namespace TelopEditor2
             string[] array = new[] { "txt", "cs", "vb", "htm", "html", "xml", "csv", "js", "vbs", "wsh" };
             foreach (string s in array)
             {
-                int len = s.Length;
-                if (s == filePath.Substring(filePath.Length - len, len))
+                if ("." + s == Path.GetExtension(filePath).ToLowerInvariant())
                 {
                     return true;
                 }
@@ -922,8 +953,7 @@ namespace TelopEditor2
             string[] array = new[] { "avi", "mp4", "mpg", "mpeg", "mov", "wmv", "wav", "m4a", "cda", "flac", "mp3", "wma", "aif" };
             foreach (string s in array)
             {
-                int len = s.Length;
-                if (s == filePath.Substring(filePath.Length - len, len))
+                if ("." + s == Path.GetExtension(filePath).ToLowerInvariant())
                 {
                     return true;
                 }

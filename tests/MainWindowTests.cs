@@ -95,8 +95,17 @@ namespace TelopEditor2.Tests
                 Form1 form = Ui.Start();
                 Ui.NewText(form, "新しいテロップ");
                 string path = Path.GetFullPath("new.txt");
+                SaveFileDialog saveFileDlg = Ui.Field<SaveFileDialog>(form, "saveFileDlg");
 
-                Ui.Answer(() => Ui.Key(form, Keys.Control | Keys.S), Ui.Choose(Ui.Field<SaveFileDialog>(form, "saveFileDlg"), path));
+                // 書けない場所では知らせて、ダイアログに残る。やめれば保存していないまま
+                Ui.Answer(() => Ui.Key(form, Keys.Control | Keys.S), dialog =>
+                {
+                    Ui.Choose(saveFileDlg, "/proc/1/new.txt")(dialog);
+                    dialog.DialogResult = DialogResult.Cancel;
+                }, Ui.Reply(DialogResult.OK));
+                Assert.True(Ui.Find<Button>(form, "SaveFileAdd").Enabled);
+
+                Ui.Answer(() => Ui.Key(form, Keys.Control | Keys.S), Ui.Choose(saveFileDlg, path));
 
                 Assert.Equal("新しいテロップ", File.ReadAllText(path));
                 Assert.EndsWith("new.txt", form.Text);
@@ -130,6 +139,15 @@ namespace TelopEditor2.Tests
                 Assert.Equal("", textBox.Text);
                 Assert.True(textBox.Enabled);
                 Assert.Equal(Ui.Line(1, 9), Ui.Status(form, "toolStripStatusLabel1"));
+
+                // 開いたファイルの編集を破棄すると新しいテキストになり、Ctrl+S は元のファイルに上書きしない
+                Form1 other = Ui.Start();
+                TextBox opened = Ui.Open(other, Path.GetFullPath("b.txt"), "あ");
+                opened.SelectedText = "い";
+                Ui.Find<Button>(other, "Destroy").PerformClick();
+                opened.SelectedText = "う";
+                Ui.Answer(() => Ui.Key(other, Keys.Control | Keys.S), Ui.Reply(DialogResult.Cancel));
+                Assert.Equal("あ", File.ReadAllText("b.txt"));
             });
         }
 
@@ -146,7 +164,11 @@ namespace TelopEditor2.Tests
                 Assert.True(form.Visible);
 
                 Form1 other = Ui.Start();
-                Ui.NewText(other, "新しいテロップ");
+                TextBox typed = Ui.NewText(other, "新しいテロップ");
+                Ui.Answer(other.Close, Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Cancel));
+                Assert.True(other.Visible);
+                Assert.Equal("新しいテロップ", typed.Text);
+
                 string path = Path.GetFullPath("quit.txt");
                 seen = Ui.Answer(other.Close, Ui.Reply(DialogResult.Yes), Ui.Choose(Ui.Field<SaveFileDialog>(other, "saveFileDlg"), path));
                 Assert.Equal(Ui.Line(1, 11) + "|" + Ui.Line(1, 10), seen[0]);
@@ -165,11 +187,18 @@ namespace TelopEditor2.Tests
                 string path = Path.GetFullPath("dropped.txt");
                 File.WriteAllText(path, "落としたテロップ");
 
+                Ui.Answer(() => Ui.Drop(textBox, path), Ui.Reply(DialogResult.Yes), Ui.Reply(DialogResult.Cancel));
+                Assert.Equal("書きかけ", textBox.Text);
+
                 var seen = Ui.Answer(() => Ui.Drop(textBox, path), Ui.Reply(DialogResult.No));
 
                 Assert.Equal(new[] { Ui.Line(1, 21) + "|" + Ui.Line(1, 20) }, seen);
                 Assert.Equal("落としたテロップ", textBox.Text);
                 Assert.EndsWith("dropped.txt", form.Text);
+
+                File.WriteAllText("UPPER.TXT", "大文字");
+                Ui.Drop(textBox, Path.GetFullPath("UPPER.TXT"));
+                Assert.Equal("大文字", textBox.Text);
             });
         }
 
@@ -185,6 +214,7 @@ namespace TelopEditor2.Tests
                 File.WriteAllText(path, "");
 
                 Ui.Drop(textBox, path);
+                Ui.Drop(textBox, Directory.CreateDirectory("js").FullName);
 
                 Assert.Equal("", textBox.Text);
                 Assert.Equal("TelopEditor2", form.Text);
@@ -269,6 +299,9 @@ namespace TelopEditor2.Tests
                 Ui.Answer(() => Ui.Key(other, Keys.Shift | Keys.O), Ui.Choose(Ui.Field<OpenFileDialog>(other, "openMediaDlg"), path));
                 Assert.Equal(path, player.URL);
                 Assert.StartsWith("▶", player.Text);
+                File.WriteAllText("CLIP.MP4", "");
+                Ui.Drop(Ui.Find<Label>(other, "wmpdd"), Path.GetFullPath("CLIP.MP4"));
+                Assert.Equal(Path.GetFullPath("CLIP.MP4"), player.URL);
             });
         }
     }

@@ -17,6 +17,8 @@ namespace TelopEditor2.Tests
         // 開いたダイアログへの答えと、見たダイアログ
         static Queue<Action<Form>> replies = new Queue<Action<Form>>();
         static List<string> seen = new List<string>();
+        // 答えたダイアログと答えた時刻（ファイルダイアログは同じフォームを使い回すので、Answer ごとに新しくする）
+        static Dictionary<Form, DateTime> done = new Dictionary<Form, DateTime>();
         static Exception failure;
         static string folder;
 
@@ -28,7 +30,6 @@ namespace TelopEditor2.Tests
             folder = Path.Combine(Path.GetTempPath(), "TelopEditor2-" + Guid.NewGuid().ToString("N"));
             Thread thread = new Thread(() =>
             {
-                Dictionary<Form, DateTime> done = new Dictionary<Form, DateTime>();
                 List<string> unexpected = new List<string>();
                 System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
                 timer.Tick += (s, e) =>
@@ -199,6 +200,7 @@ namespace TelopEditor2.Tests
         public static List<string> Answer(Action act, params Action<Form>[] answers)
         {
             seen = new List<string>();
+            done = new Dictionary<Form, DateTime>();
             replies = new Queue<Action<Form>>(answers);
             failure = null;
             act();

@@ -54,7 +54,7 @@ namespace TelopEditor2
             }
             catch
             {
-                _ = MessageBox.Show(Convert.ToString(mnulist[1]), Convert.ToString(mnulist[2]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                _ = MessageBox.Show(mnulist[1], mnulist[2], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
         private void SaveFile_Click(object sender, EventArgs e)
@@ -71,14 +71,14 @@ namespace TelopEditor2
                 }
                 catch (Exception)
                 {
-                    _ = MessageBox.Show(Convert.ToString(mnulist[3]), Convert.ToString(mnulist[4]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    _ = MessageBox.Show(mnulist[3], mnulist[4], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
         }
         private void SaveFileAdd_Click(object sender, EventArgs e)
         {
             string fileNameString = GetFileNameString(editFilePath, '\\');
-            saveFileDlg.FileName = fileNameString == Convert.ToString(mnulist[5]) ? "" : fileNameString;
+            saveFileDlg.FileName = fileNameString == mnulist[5] ? "" : fileNameString;
             if (saveFileDlg.ShowDialog(this) == DialogResult.OK)
             {
                 SetTextbox(3);
@@ -98,7 +98,7 @@ namespace TelopEditor2
             }
             catch (Exception)
             {
-                _ = MessageBox.Show(Convert.ToString(mnulist[6]), Convert.ToString(mnulist[7]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                _ = MessageBox.Show(mnulist[6], mnulist[7], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 e.Cancel = true;
             }
         }
@@ -107,7 +107,7 @@ namespace TelopEditor2
             SetTextbox(0);
             SetButton(0);
             defaultEdit = 0;
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[8]);
+            toolStripStatusLabel1.Text = mnulist[8];
         }
         private void Destroy_Click(object sender, EventArgs e)
         {
@@ -116,7 +116,7 @@ namespace TelopEditor2
             editFilePath = "";
             newOpen = 0;
             defaultEdit = 0;
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[9]);
+            toolStripStatusLabel1.Text = mnulist[9];
         }
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
         {
@@ -124,7 +124,7 @@ namespace TelopEditor2
             {
                 if (newOpen == 0)
                 {
-                    if (MessageBox.Show(Convert.ToString(mnulist[10]), Convert.ToString(mnulist[11]), MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (MessageBox.Show(mnulist[10], mnulist[11], MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         SaveFileAdd_Click(new object(), new EventArgs());
                         if (defaultEdit == 1)
@@ -139,7 +139,7 @@ namespace TelopEditor2
                 }
                 else if (newOpen == 1)
                 {
-                    DialogResult dialogResult = MessageBox.Show(Convert.ToString(mnulist[12]), Convert.ToString(mnulist[13]), MessageBoxButtons.YesNoCancel, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
+                    DialogResult dialogResult = MessageBox.Show(mnulist[12], mnulist[13], MessageBoxButtons.YesNoCancel, MessageBoxIcon.None, MessageBoxDefaultButton.Button1);
                     if (dialogResult == DialogResult.Yes)
                     {
                         SaveFile_Click(new object(), new EventArgs());
@@ -305,7 +305,7 @@ namespace TelopEditor2
                 }
                 else if (defaultEdit == 1)
                 {
-                    _ = MessageBox.Show(Convert.ToString(mnulist[14]), Convert.ToString(mnulist[15]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    _ = MessageBox.Show(mnulist[14], mnulist[15], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
             else if (e.KeyCode == Keys.N && e.Control)
@@ -316,7 +316,7 @@ namespace TelopEditor2
                 }
                 else if (defaultEdit == 1)
                 {
-                    _ = MessageBox.Show(Convert.ToString(mnulist[16]), Convert.ToString(mnulist[17]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    _ = MessageBox.Show(mnulist[16], mnulist[17], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
             else if (e.KeyCode == Keys.F4 && e.Control)
@@ -327,7 +327,7 @@ namespace TelopEditor2
                 }
                 else if (defaultEdit == 1)
                 {
-                    _ = MessageBox.Show(Convert.ToString(mnulist[18]), Convert.ToString(mnulist[19]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                    _ = MessageBox.Show(mnulist[18], mnulist[19], MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
             else if (e.KeyCode == Keys.O && e.Shift)
@@ -370,7 +370,7 @@ namespace TelopEditor2
             {
                 if (newOpen == 0)
                 {
-                    if (MessageBox.Show(Convert.ToString(mnulist[20]), Convert.ToString(mnulist[21]), MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (MessageBox.Show(mnulist[20], mnulist[21], MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         SaveFileAdd_Click(new object(), new EventArgs());
                         if (defaultEdit == 1)
@@ -382,7 +382,7 @@ namespace TelopEditor2
                 }
                 else if (newOpen == 1)
                 {
-                    if (MessageBox.Show(Convert.ToString(mnulist[22]), Convert.ToString(mnulist[23]), MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
+                    if (MessageBox.Show(mnulist[22], mnulist[23], MessageBoxButtons.YesNo, MessageBoxIcon.None, MessageBoxDefaultButton.Button1) == DialogResult.Yes)
                     {
                         SaveFile_Click(new object(), new EventArgs());
                         if (defaultEdit == 1)
@@ -460,69 +460,69 @@ namespace TelopEditor2
         private void NewFile_MouseEnter(object sender, EventArgs e)
         {
             // 新規作成
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[24]);
+            toolStripStatusLabel1.Text = mnulist[24];
         }
         private void OpenFile_MouseEnter(object sender, EventArgs e)
         {
             // 開く
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[25]);
+            toolStripStatusLabel1.Text = mnulist[25];
         }
         private void CloseFile_MouseEnter(object sender, EventArgs e)
         {
             // とじる
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[26]);
+            toolStripStatusLabel1.Text = mnulist[26];
         }
         private void SaveFile_MouseEnter(object sender, EventArgs e)
         {
             // 上書き保存
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[27]);
+            toolStripStatusLabel1.Text = mnulist[27];
         }
         private void SaveFileAdd_MouseEnter(object sender, EventArgs e)
         {
             // 名前を付けて保存
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[28]);
+            toolStripStatusLabel1.Text = mnulist[28];
         }
         private void Destroy_MouseEnter(object sender, EventArgs e)
         {
             // 破棄
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[29]);
+            toolStripStatusLabel1.Text = mnulist[29];
         }
         private void wmpdd_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[30]);
+            toolStripStatusLabel1.Text = mnulist[30];
         }
         private void labelSymbl_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[31]);
+            toolStripStatusLabel1.Text = mnulist[31];
         }
         private void cmbBxSymbl_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[32]);
+            toolStripStatusLabel1.Text = mnulist[32];
         }
         private void menuFind_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[33]);
+            toolStripStatusLabel1.Text = mnulist[33];
         }
         private void menuReplace_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[34]);
+            toolStripStatusLabel1.Text = mnulist[34];
         }
         private void Option_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[35]);
+            toolStripStatusLabel1.Text = mnulist[35];
         }
         private void About_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[36]);
+            toolStripStatusLabel1.Text = mnulist[36];
         }
         private void media_MouseEnter(object sender, EventArgs e)
         {
             // コントロールにマウスポインタ
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[37]);
+            toolStripStatusLabel1.Text = mnulist[37];
         }
         private void Form1_MouseEnter(object sender, EventArgs e)
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[38]);
+            toolStripStatusLabel1.Text = mnulist[38];
         }
         private void SetTextbox(int g)
         {
@@ -727,25 +727,25 @@ namespace TelopEditor2
         }
         public void Txconfig()
         {
-            NewFile.Text = Convert.ToString(mnulist[39]);
-            OpenFile.Text = Convert.ToString(mnulist[40]);
-            CloseFile.Text = Convert.ToString(mnulist[41]);
-            SaveFile.Text = Convert.ToString(mnulist[42]);
-            SaveFileAdd.Text = Convert.ToString(mnulist[43]);
-            Destroy.Text = Convert.ToString(mnulist[44]);
-            menuFind.Text = Convert.ToString(mnulist[45]);
-            menuReplace.Text = Convert.ToString(mnulist[46]);
-            Option.Text = Convert.ToString(mnulist[47]);
-            About.Text = Convert.ToString(mnulist[48]);
-            media.Text = Convert.ToString(mnulist[49]);
-            wmpdd.Text = Convert.ToString(mnulist[50]);
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[51]);
-            labelSymbl.Text = Convert.ToString(mnulist[52]);
-            _ = Convert.ToString(mnulist[53]);
+            NewFile.Text = mnulist[39];
+            OpenFile.Text = mnulist[40];
+            CloseFile.Text = mnulist[41];
+            SaveFile.Text = mnulist[42];
+            SaveFileAdd.Text = mnulist[43];
+            Destroy.Text = mnulist[44];
+            menuFind.Text = mnulist[45];
+            menuReplace.Text = mnulist[46];
+            Option.Text = mnulist[47];
+            About.Text = mnulist[48];
+            media.Text = mnulist[49];
+            wmpdd.Text = mnulist[50];
+            toolStripStatusLabel1.Text = mnulist[51];
+            labelSymbl.Text = mnulist[52];
+            _ = mnulist[53];
         }
         private void Stconfig()
         {
-            toolStripStatusLabel1.Text = Convert.ToString(mnulist[54]);
+            toolStripStatusLabel1.Text = mnulist[54];
             if (theme == 1)
             {
                 toolStripStatusLabel1.ForeColor = System.Drawing.Color.White;
@@ -826,7 +826,7 @@ namespace TelopEditor2
                 File.WriteAllText("setting.txt", false.ToString() + '\n'.ToString() + 1.ToString(), System.Text.Encoding.GetEncoding("utf-8"));
                 MenuText();
                 Clconfig();
-                _ = MessageBox.Show(Convert.ToString(mnulist[55]), apptitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                _ = MessageBox.Show(mnulist[55], apptitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
         public void MenuText()
@@ -874,7 +874,7 @@ namespace TelopEditor2
         }
         public void ReadFromFile()
         {
-            labelSymbl.Text = Convert.ToString(mnulist[56]);
+            labelSymbl.Text = mnulist[56];
             cmbBxSymbl.Items.Clear();
             using (StreamReader streamReader = new StreamReader("symbl_data.txt"))
             {
@@ -914,14 +914,14 @@ namespace TelopEditor2
         }
         private void ShowSaveDateTime()
         {
-            string text = Convert.ToString(mnulist[57]);
+            string text = mnulist[57];
             toolStripStatusLabel2.Text = "｜" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + text;
         }
         private void ShowCursorlinepos()
         {
             toolStripStatusLabel2.Text = "";
-            string msg3 = Convert.ToString(mnulist[83]);
-            string msg4 = Convert.ToString(mnulist[84]);
+            string msg3 = mnulist[83];
+            string msg4 = mnulist[84];
             string text = textBox1.Text;
             int selectionStart = textBox1.SelectionStart;
             int num = 1;

@@ -27,20 +27,20 @@ namespace TelopEditor2
             P1config();
             P3config();
 
-            Text = Convert.ToString(mnulist[58]);
+            Text = mnulist[58];
             FormBorderStyle = FormBorderStyle.FixedSingle;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = !MaximizeBox;
             MinimizeBox = !MinimizeBox;
             Icon = new System.Drawing.Icon("TelopEditor2.ico");
 
-            p1.Text = Convert.ToString(mnulist[59]);
-            p2.Text = Convert.ToString(mnulist[60]);
-            p2a.Text = Convert.ToString(mnulist[61]);
-            p3.Text = Convert.ToString(mnulist[62]);
-            p1_yes.Text = Convert.ToString(mnulist[63]);
-            p1_no.Text = Convert.ToString(mnulist[64]);
-            p2_link.Text = Convert.ToString(mnulist[65]);
+            p1.Text = mnulist[59];
+            p2.Text = mnulist[60];
+            p2a.Text = mnulist[61];
+            p3.Text = mnulist[62];
+            p1_yes.Text = mnulist[63];
+            p1_no.Text = mnulist[64];
+            p2_link.Text = mnulist[65];
         }
 
         // p1_yes_CheckedChangedメソッド
@@ -108,11 +108,11 @@ namespace TelopEditor2
             try
             {
                 File.WriteAllText("setting.txt", $"{f2p1}\n{f2p3}", System.Text.Encoding.GetEncoding("utf-8"));
-                MessageBox.Show(Convert.ToString(mnulist[66]), Convert.ToString(mnulist[67]), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(mnulist[66], mnulist[67], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
             catch (Exception)
             {
-                MessageBox.Show(Convert.ToString(mnulist[68]), Convert.ToString(mnulist[69]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(mnulist[68], mnulist[69], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             finally
             {
@@ -149,7 +149,7 @@ namespace TelopEditor2
             {
                 f2p3 = 1;
                 MenuText_f2();
-                MessageBox.Show(Convert.ToString(mnulist[70]), Convert.ToString(mnulist[71]), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                MessageBox.Show(mnulist[70], mnulist[71], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
         }
 
@@ -224,10 +224,10 @@ namespace TelopEditor2
             }
 
             // ラジオボタンのテキストを設定する
-            p3_1.Text = Convert.ToString(mnulist[72]);
-            p3_2.Text = Convert.ToString(mnulist[73]);
-            p3_3.Text = Convert.ToString(mnulist[74]);
-            p3_4.Text = Convert.ToString(mnulist[75]);
+            p3_1.Text = mnulist[72];
+            p3_2.Text = mnulist[73];
+            p3_3.Text = mnulist[74];
+            p3_4.Text = mnulist[75];
         }
 
         // Clconfig_f2メソッド

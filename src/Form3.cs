@@ -1,4 +1,3 @@
-using System;
 using System.IO;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -18,15 +17,15 @@ namespace TelopEditor2
             InitializeComponent();
             mnulist = new List<string>(File.ReadAllLines("ex" + File.ReadAllLines("setting.txt")[1] + ".mtx"));
 
-            Text = Convert.ToString(mnulist[48]);
+            Text = mnulist[48];
             FormBorderStyle = FormBorderStyle.FixedSingle;
             StartPosition = FormStartPosition.CenterParent;
             MaximizeBox = !MaximizeBox;
             MinimizeBox = !MinimizeBox;
             Icon = new System.Drawing.Icon("TelopEditor2.ico");
 
-            about1.Text = Convert.ToString(mnulist[76]);
-            about2.Text = Convert.ToString(mnulist[77]);
+            about1.Text = mnulist[76];
+            about2.Text = mnulist[77];
         }
 
         private Label about1;

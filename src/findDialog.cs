@@ -36,20 +36,20 @@ namespace TelopEditor2
             MaximizeBox = !MaximizeBox;
             MinimizeBox = !MinimizeBox;
 
-            labelFind.Text = Convert.ToString(mnulist[78]);
-            labelReplace.Text = Convert.ToString(mnulist[79]);
-            findNext.Text = Convert.ToString(mnulist[80]);
-            replace.Text = Convert.ToString(mnulist[81]);
+            labelFind.Text = mnulist[78];
+            labelReplace.Text = mnulist[79];
+            findNext.Text = mnulist[80];
+            replace.Text = mnulist[81];
             if (mode == dialogMode.Find)
             {
-                Text = Convert.ToString(mnulist[45]);
+                Text = mnulist[45];
                 labelReplace.Visible = false;
                 textReplace.Visible = false;
                 replace.Visible = false;
             }
             else
             {
-                Text = Convert.ToString(mnulist[46]);
+                Text = mnulist[46];
             }
         }
 
@@ -70,7 +70,7 @@ namespace TelopEditor2
             }
             else
             {
-                MessageBox.Show(Convert.ToString(mnulist[82]), Convert.ToString(mnulist[45]), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(mnulist[82], mnulist[45], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
         }
 

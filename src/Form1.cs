@@ -528,7 +528,6 @@ namespace TelopEditor2
         {
             if (g == 0)
             {
-                _ = System.Text.Encoding.GetEncoding("utf-8");
                 textBox1.ResetText();
                 textBox1.Enabled = false;
                 textBox1.BackColor = System.Drawing.Color.LightGray;
@@ -741,7 +740,6 @@ namespace TelopEditor2
             wmpdd.Text = mnulist[50];
             toolStripStatusLabel1.Text = mnulist[51];
             labelSymbl.Text = mnulist[52];
-            _ = mnulist[53];
         }
         private void Stconfig()
         {
@@ -914,14 +912,11 @@ namespace TelopEditor2
         }
         private void ShowSaveDateTime()
         {
-            string text = mnulist[57];
-            toolStripStatusLabel2.Text = "｜" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + text;
+            toolStripStatusLabel2.Text = "｜" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss") + mnulist[57];
         }
         private void ShowCursorlinepos()
         {
             toolStripStatusLabel2.Text = "";
-            string msg3 = mnulist[83];
-            string msg4 = mnulist[84];
             string text = textBox1.Text;
             int selectionStart = textBox1.SelectionStart;
             int num = 1;
@@ -934,7 +929,7 @@ namespace TelopEditor2
                 num++;
             }
             value = selectionStart - num2 + 1;
-            toolStripStatusLabel2.Text = "｜" + num.ToString() + msg3 + value.ToString() + msg4;
+            toolStripStatusLabel2.Text = "｜" + num.ToString() + mnulist[83] + value.ToString() + mnulist[84];
         }
         private bool CheckFileType(string filePath)
         {

@@ -185,8 +185,8 @@ namespace TelopEditor2
         {
             // Option
             axWindowsMediaPlayer.Ctlcontrols.pause();
-            Form2 Ftow = new Form2(this);
-            _ = Ftow.ShowDialog();
+            Form2 form2 = new Form2(this);
+            _ = form2.ShowDialog();
         }
         private void About_Click(object sender, EventArgs e)
         {
@@ -524,9 +524,9 @@ namespace TelopEditor2
         {
             toolStripStatusLabel1.Text = mnulist[38];
         }
-        private void SetTextbox(int g)
+        private void SetTextbox(int state)
         {
-            if (g == 0)
+            if (state == 0)
             {
                 textBox1.ResetText();
                 textBox1.Enabled = false;
@@ -537,7 +537,7 @@ namespace TelopEditor2
             }
             else
             {
-                if (g == 1)
+                if (state == 1)
                 {
                     textBox1.ResetText();
                     textBox1.Enabled = true;
@@ -546,7 +546,7 @@ namespace TelopEditor2
                     cmbBxSymbl.Enabled = true;
                     toolStripStatusLabel2.Text = "";
                 }
-                else if (g == 2)
+                else if (state == 2)
                 {
                     this.Text = GetFileNameString(editFilePath, '\\');
                     textBox1.ResetText();
@@ -556,7 +556,7 @@ namespace TelopEditor2
                     textBox1.Text = File.ReadAllText(editFilePath, System.Text.Encoding.GetEncoding("utf-8"));
                     textBox1.BackColor = System.Drawing.Color.White;
                 }
-                else if (g == 3)
+                else if (state == 3)
                 {
                     textBox1.BackColor = System.Drawing.Color.White;
                     textBox1.Enabled = true;
@@ -564,13 +564,13 @@ namespace TelopEditor2
                 }
                 else
                 {
-                    if (g == 4)
+                    if (state == 4)
                     {
                         textBox1.BackColor = System.Drawing.Color.LavenderBlush;
                     }
                     else
                     {
-                        if (g == 9)
+                        if (state == 9)
                         {
                             textBox1.Enabled = false;
                         }
@@ -578,9 +578,9 @@ namespace TelopEditor2
                 }
             }
         }
-        private void SetButton(int f)
+        private void SetButton(int state)
         {
-            if (f == 0)
+            if (state == 0)
             {
                 NewFile.Enabled = true;
                 OpenFile.Enabled = true;
@@ -593,7 +593,7 @@ namespace TelopEditor2
             }
             else
             {
-                if (f == 1)
+                if (state == 1)
                 {
                     NewFile.Enabled = false;
                     OpenFile.Enabled = false;
@@ -606,7 +606,7 @@ namespace TelopEditor2
                 }
                 else
                 {
-                    if (f == 2)
+                    if (state == 2)
                     {
                         NewFile.Enabled = false;
                         OpenFile.Enabled = true;
@@ -619,7 +619,7 @@ namespace TelopEditor2
                     }
                     else
                     {
-                        if (f == 3)
+                        if (state == 3)
                         {
                             NewFile.Enabled = true;
                             OpenFile.Enabled = true;
@@ -632,7 +632,7 @@ namespace TelopEditor2
                         }
                         else
                         {
-                            if (f == 4)
+                            if (state == 4)
                             {
                                 NewFile.Enabled = false;
                                 OpenFile.Enabled = false;
@@ -645,7 +645,7 @@ namespace TelopEditor2
                             }
                             else
                             {
-                                if (f == 5)
+                                if (state == 5)
                                 {
                                     NewFile.Enabled = false;
                                     OpenFile.Enabled = false;
@@ -658,7 +658,7 @@ namespace TelopEditor2
                                 }
                                 else
                                 {
-                                    if (f == 9)
+                                    if (state == 9)
                                     {
                                         SaveFile.Enabled = false;
                                         NewFile.Enabled = false;
@@ -678,7 +678,7 @@ namespace TelopEditor2
         }
         private void Btconfig()
         {
-            Button[] array = new Button[] {
+            Button[] buttons = new Button[] {
                 NewFile, // 新規作成
                 OpenFile, // 開く
                 CloseFile, // とじる
@@ -691,36 +691,36 @@ namespace TelopEditor2
                 About, // 説明
                 media // 動画
             };
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < buttons.Length; i++)
             {
-                array[i].FlatStyle = FlatStyle.Flat;
+                buttons[i].FlatStyle = FlatStyle.Flat;
                 if (theme == 1)
                 {
-                    array[i].BackColor = System.Drawing.Color.FromArgb(255, 80, 80, 80);
-                    array[i].ForeColor = System.Drawing.Color.White;
-                    array[i].FlatAppearance.BorderSize = 1;
-                    array[i].FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(255, 20, 20, 20);
+                    buttons[i].BackColor = System.Drawing.Color.FromArgb(255, 80, 80, 80);
+                    buttons[i].ForeColor = System.Drawing.Color.White;
+                    buttons[i].FlatAppearance.BorderSize = 1;
+                    buttons[i].FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(255, 20, 20, 20);
                 }
                 else if (theme == 2)
                 {
-                    array[i].BackColor = System.Drawing.Color.LightGray;
-                    array[i].ForeColor = System.Drawing.Color.Empty;
-                    array[i].FlatAppearance.BorderSize = 0;
-                    array[i].FlatAppearance.BorderColor = System.Drawing.Color.Empty;
+                    buttons[i].BackColor = System.Drawing.Color.LightGray;
+                    buttons[i].ForeColor = System.Drawing.Color.Empty;
+                    buttons[i].FlatAppearance.BorderSize = 0;
+                    buttons[i].FlatAppearance.BorderColor = System.Drawing.Color.Empty;
                 }
                 else if (theme == 3)
                 {
-                    array[i].BackColor = System.Drawing.Color.FromArgb(255, 80, 80, 80);
-                    array[i].ForeColor = System.Drawing.Color.Yellow;
-                    array[i].FlatAppearance.BorderSize = 1;
-                    array[i].FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(255, 20, 20, 20);
+                    buttons[i].BackColor = System.Drawing.Color.FromArgb(255, 80, 80, 80);
+                    buttons[i].ForeColor = System.Drawing.Color.Yellow;
+                    buttons[i].FlatAppearance.BorderSize = 1;
+                    buttons[i].FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(255, 20, 20, 20);
                 }
                 else if (theme == 4)
                 {
-                    array[i].BackColor = System.Drawing.Color.Blue;
-                    array[i].ForeColor = System.Drawing.Color.White;
-                    array[i].FlatAppearance.BorderSize = 1;
-                    array[i].FlatAppearance.BorderColor = System.Drawing.Color.White;
+                    buttons[i].BackColor = System.Drawing.Color.Blue;
+                    buttons[i].ForeColor = System.Drawing.Color.White;
+                    buttons[i].FlatAppearance.BorderSize = 1;
+                    buttons[i].FlatAppearance.BorderColor = System.Drawing.Color.White;
                 }
             }
         }
@@ -902,8 +902,8 @@ namespace TelopEditor2
         {
             try
             {
-                string[] array = filePath.Split(separateChar);
-                return array[array.Length - 1];
+                string[] parts = filePath.Split(separateChar);
+                return parts[parts.Length - 1];
             }
             catch
             {
@@ -919,24 +919,24 @@ namespace TelopEditor2
             toolStripStatusLabel2.Text = "";
             string text = textBox1.Text;
             int selectionStart = textBox1.SelectionStart;
-            int num = 1;
-            int num2 = 0;
-            int value;
-            int num3;
-            while ((num3 = text.IndexOf('\n', num2)) < selectionStart && num3 > -1)
+            int line = 1;
+            int lineStart = 0;
+            int column;
+            int lineEnd;
+            while ((lineEnd = text.IndexOf('\n', lineStart)) < selectionStart && lineEnd > -1)
             {
-                num2 = num3 + 1;
-                num++;
+                lineStart = lineEnd + 1;
+                line++;
             }
-            value = selectionStart - num2 + 1;
-            toolStripStatusLabel2.Text = "｜" + num.ToString() + mnulist[83] + value.ToString() + mnulist[84];
+            column = selectionStart - lineStart + 1;
+            toolStripStatusLabel2.Text = "｜" + line.ToString() + mnulist[83] + column.ToString() + mnulist[84];
         }
         private bool CheckFileType(string filePath)
         {
-            string[] array = new[] { "txt", "cs", "vb", "htm", "html", "xml", "csv", "js", "vbs", "wsh" };
-            foreach (string s in array)
+            string[] extensions = new[] { "txt", "cs", "vb", "htm", "html", "xml", "csv", "js", "vbs", "wsh" };
+            foreach (string extension in extensions)
             {
-                if ("." + s == Path.GetExtension(filePath).ToLowerInvariant())
+                if ("." + extension == Path.GetExtension(filePath).ToLowerInvariant())
                 {
                     return true;
                 }
@@ -945,10 +945,10 @@ namespace TelopEditor2
         }
         private bool CheckMediaType(string filePath)
         {
-            string[] array = new[] { "avi", "mp4", "mpg", "mpeg", "mov", "wmv", "wav", "m4a", "cda", "flac", "mp3", "wma", "aif" };
-            foreach (string s in array)
+            string[] extensions = new[] { "avi", "mp4", "mpg", "mpeg", "mov", "wmv", "wav", "m4a", "cda", "flac", "mp3", "wma", "aif" };
+            foreach (string extension in extensions)
             {
-                if ("." + s == Path.GetExtension(filePath).ToLowerInvariant())
+                if ("." + extension == Path.GetExtension(filePath).ToLowerInvariant())
                 {
                     return true;
                 }
